@@ -4,7 +4,6 @@ using RWCustom;
 using UnityEngine;
 using BepInEx.Logging;
 using Random = UnityEngine.Random;
-using MoreSlugcats;
 
 
 namespace BeeBoom;

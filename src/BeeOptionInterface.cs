@@ -1,6 +1,5 @@
 using UnityEngine;
 using Menu.Remix.MixedUI;
-using DevInterface;
 using RWCustom;
 
 namespace BeeBoom;

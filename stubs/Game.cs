@@ -120,7 +120,3 @@ namespace RWCustom
         public static string ReplaceLineDelimeters(string text) => text.Replace("\\n", "\n");
     }
 }
-
-namespace MoreSlugcats { public class Placeholder { } }
-
-namespace DevInterface { public class Placeholder { } }
