@@ -36,10 +36,6 @@ public class BeeOptionInterface : OptionInterface
 
     void AddOption(Configurable<float> configurable, OpTab opTab, int num, int i)
     {
-        FTextParams textParams = new FTextParams
-        {
-        };
-
         float tempX = 20f;
         float tempY = 550f;
 

@@ -107,8 +107,6 @@ public class ScavengerBomb
     public class BombFragment { public BombFragment(Vector2 pos, Vector2 vel) { } }
 }
 
-public class FTextParams { }
-
 public enum FLabelAlignment { Center, Left }
 
 namespace RWCustom
