@@ -55,9 +55,7 @@ public class BeeOptionInterface : OptionInterface
             bumpBehav = opUpdown.bumpBehav
         };
 
-        UIelement[] opLabelArray = new UIelement[] { opUpdown, opLabel };
-
-        opTab.AddItems(opLabelArray);
+        opTab.AddItems(opUpdown, opLabel);
     }
 
     public BeeOptionInterface(BeeBoom beeBoom)
