@@ -123,9 +123,9 @@ public static class Hooks
         {
             // Each fragment gets its own sixth of the circle plus a random offset within that
             // sixth, e.g. fragment 2 lands between 120 and 180 degrees.
-            room.AddObject(new ScavengerBomb.BombFragment(vector, Custom.DegToVec(((float)num + UnityEngine.Random.value) / 6f * 360f) * Mathf.Lerp(18f, 38f, UnityEngine.Random.value)));
+            room.AddObject(new ScavengerBomb.BombFragment(vector, Custom.DegToVec((num + UnityEngine.Random.value) / 6f * 360f) * Mathf.Lerp(18f, 38f, UnityEngine.Random.value)));
         }
-        room.ScreenMovement(new Vector2?(vector), default(Vector2), 1.3f);
+        room.ScreenMovement(vector, default(Vector2), 1.3f);
         // Every stuck object on the bee is deactivated after the explosion.
         for (int num2 = 0; num2 < bee.abstractPhysicalObject.stuckObjects.Count; num2++)
         {
