@@ -119,17 +119,17 @@ public static class Hooks
             }
             room.AddObject(new Explosion.FlashingSmoke(vector + vector2 * 40f * UnityEngine.Random.value, vector2 * Mathf.Lerp(4f, 20f, Mathf.Pow(UnityEngine.Random.value, 2f)), 1f + 0.05f * UnityEngine.Random.value, new Color(1f, 1f, 1f), explosionColor, UnityEngine.Random.Range(3, 11)));
         }
-        for (int num = 0; num < 6; num++)
+        for (int i = 0; i < 6; i++)
         {
             // Each fragment gets its own sixth of the circle plus a random offset within that
             // sixth, e.g. fragment 2 lands between 120 and 180 degrees.
-            room.AddObject(new ScavengerBomb.BombFragment(vector, Custom.DegToVec((num + UnityEngine.Random.value) / 6f * 360f) * Mathf.Lerp(18f, 38f, UnityEngine.Random.value)));
+            room.AddObject(new ScavengerBomb.BombFragment(vector, Custom.DegToVec((i + UnityEngine.Random.value) / 6f * 360f) * Mathf.Lerp(18f, 38f, UnityEngine.Random.value)));
         }
         room.ScreenMovement(vector, default(Vector2), 1.3f);
         // Every stuck object on the bee is deactivated after the explosion.
-        for (int num2 = 0; num2 < bee.abstractPhysicalObject.stuckObjects.Count; num2++)
+        for (int i = 0; i < bee.abstractPhysicalObject.stuckObjects.Count; i++)
         {
-            bee.abstractPhysicalObject.stuckObjects[num2].Deactivate();
+            bee.abstractPhysicalObject.stuckObjects[i].Deactivate();
         }
         room.PlaySound(SoundID.Bomb_Explode, vector);
     }

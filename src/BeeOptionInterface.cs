@@ -34,22 +34,22 @@ public class BeeOptionInterface : OptionInterface
 
     }
 
-    void AddOption(Configurable<float> configurable, OpTab opTab, int num, int i)
+    void AddOption(Configurable<float> configurable, OpTab opTab, int offsetY, int sign)
     {
         float tempX = 20f;
         float tempY = 550f;
 
         // The sign argument sets the up-down control's sign; it is 0 for the only option added
         // here.
-        OpUpdown opUpdown = new OpUpdown(configurable, new Vector2(tempX, tempY - num), 550f)
+        OpUpdown opUpdown = new OpUpdown(configurable, new Vector2(tempX, tempY - offsetY), 550f)
         {
             description = configurable.info.description,
-            sign = i
+            sign = sign
         };
 
         UIfocusable.MutualVerticalFocusableBind(opUpdown, opUpdown);
 
-        OpLabel opLabel = new OpLabel(new Vector2(10f + tempX, tempY - num), new Vector2(170f, 36f), Custom.ReplaceLineDelimeters(configurable.info.Tags[0] as string), FLabelAlignment.Left)
+        OpLabel opLabel = new OpLabel(new Vector2(10f + tempX, tempY - offsetY), new Vector2(170f, 36f), Custom.ReplaceLineDelimeters(configurable.info.Tags[0] as string), FLabelAlignment.Left)
         {
             description = configurable.info.description,
             bumpBehav = opUpdown.bumpBehav
